@@ -582,23 +582,29 @@ public class UI_FamilySystem : MonoBehaviour
 
     public void UpdateCost()
     {
-        // Each cost array has five entries, indexed by grade - 1, so grades 1 to 5 are valid. At
-        // grade 6 the index is 5, which lies outside the array.
-        roleCost = Rolecost[GameData.instance.familySystemGrade[0] - 1];
-        RoleCost.text = FormatChange.instance.NumberFormatChange(
-            (Rolecost[GameData.instance.familySystemGrade[0] - 1]).ToString());
-        roomCost = Roomcost[GameData.instance.familySystemGrade[1] - 1];
-        RoomCost.text = FormatChange.instance.NumberFormatChange(
-            (Roomcost[GameData.instance.familySystemGrade[1] - 1]).ToString());
-        poolCost = Poolcost[GameData.instance.familySystemGrade[2] - 1];
-        PoolCost.text = FormatChange.instance.NumberFormatChange(
-            (Poolcost[GameData.instance.familySystemGrade[2] - 1]).ToString());
-        carCost = Carcost[GameData.instance.familySystemGrade[3] - 1];
-        CarCost.text = FormatChange.instance.NumberFormatChange(
-            (Carcost[GameData.instance.familySystemGrade[3] - 1]).ToString());
-        greenCost = Greencost[GameData.instance.familySystemGrade[4] - 1];
-        GreenCost.text = FormatChange.instance.NumberFormatChange(
-            (Greencost[GameData.instance.familySystemGrade[4] - 1]).ToString());
+        roleCost = NextCost(Rolecost, 0);
+        RoleCost.text = CostText(roleCost);
+        roomCost = NextCost(Roomcost, 1);
+        RoomCost.text = CostText(roomCost);
+        poolCost = NextCost(Poolcost, 2);
+        PoolCost.text = CostText(poolCost);
+        carCost = NextCost(Carcost, 3);
+        CarCost.text = CostText(carCost);
+        greenCost = NextCost(Greencost, 4);
+        GreenCost.text = CostText(greenCost);
+    }
+
+    //下一级价格：每个价格数组五项，按等级 - 1 取；6级满级没有下一级，价格视为买不起
+    private int NextCost(int[] cost, int item)
+    {
+        var grade = GameData.instance.familySystemGrade[item];
+        return grade < 6 ? cost[grade - 1] : int.MaxValue;
+    }
+
+    //价格文本，满级显示已满级
+    private string CostText(BigInteger cost)
+    {
+        return cost == int.MaxValue ? "已满级" : FormatChange.instance.NumberFormatChange(cost.ToString());
     }
 
 
@@ -738,13 +744,13 @@ public class UI_FamilySystem : MonoBehaviour
         UI_MainMenu.Instance.AD.SetActive(true);
         UI_MainMenu.Instance.BuyEpicUpdate.gameObject.SetActive(true);
         UI_MainMenu.Instance.FamilyButton.gameObject.SetActive(true);
-        // The main-menu badge appears if the gems cover any one of the next-grade costs. Like
-        // UpdateCost, this reads the cost arrays at grade - 1.
-        if (GameData.instance.gemstone >= Rolecost[GameData.instance.familySystemGrade[0] - 1]
-            || GameData.instance.gemstone >= Roomcost[GameData.instance.familySystemGrade[1] - 1]
-            || GameData.instance.gemstone >= Poolcost[GameData.instance.familySystemGrade[2] - 1]
-            || GameData.instance.gemstone >= Carcost[GameData.instance.familySystemGrade[3] - 1]
-            || GameData.instance.gemstone >= Greencost[GameData.instance.familySystemGrade[4] - 1])
+        // The main-menu badge appears if the gems cover any one of the next-grade costs; a maxed
+        // item has none.
+        if (GameData.instance.gemstone >= NextCost(Rolecost, 0)
+            || GameData.instance.gemstone >= NextCost(Roomcost, 1)
+            || GameData.instance.gemstone >= NextCost(Poolcost, 2)
+            || GameData.instance.gemstone >= NextCost(Carcost, 3)
+            || GameData.instance.gemstone >= NextCost(Greencost, 4))
         {
             Debug.Log("进入家园系统价格判断");
             UI_MainMenu.Instance.Tag.gameObject.SetActive(true);
