@@ -25,6 +25,9 @@ public class SDKManager : MonoBehaviour
             case 2:
                 FastCahier.instance.GetReward1();
                 break;
+            case 6:
+                UI_FamilySystem.instance.GetTwoTimesProfit1();
+                break;
         }
     }
 

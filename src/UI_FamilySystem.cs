@@ -10,6 +10,8 @@ using UnityEngine.UI;
 
 public class UI_FamilySystem : MonoBehaviour
 {
+    public static UI_FamilySystem instance;
+
     //主界面图片
     public Image Room;
 
@@ -168,6 +170,11 @@ public class UI_FamilySystem : MonoBehaviour
     public Text text4;
     public Text text5;
     public GameObject RoleAnimation;
+
+    private void Awake()
+    {
+        instance = this;
+    }
 
     private void Start()
     {
@@ -346,7 +353,7 @@ public class UI_FamilySystem : MonoBehaviour
     public void GetMoneyEffect2()
     {
         // The effect comes from the PoolManager spawn pool. It is placed at the screen centre and
-        // sent to StopEff2 after two seconds, which is expected to release it.
+        // sent to StopEff2 after two seconds, which releases it.
         ScattersMoney = VipCarManager.Instance.Spawnpool.Spawn("ScattersDiamondShow");
         ScattersMoney.parent = MarketManager.Instance.EffectManager;
         ScattersMoney.position =
@@ -362,6 +369,26 @@ public class UI_FamilySystem : MonoBehaviour
     public void GetTwoTimesProfit()
     {
         SDKManager.Instance.BirdSDK(6);
+    }
+
+    //看完视频领取双倍钻石
+    public void GetTwoTimesProfit1()
+    {
+        var diamond = profitPerMin / 12 * 2;
+        GameData.instance.AddDiamond(diamond);
+        showText = diamond.ToString();
+        GetMoneyEffect2();
+    }
+
+    //特效回收
+    private void StopEff()
+    {
+        VipCarManager.Instance.Spawnpool.Despawn(ScattersMoney);
+    }
+
+    private void StopEff2()
+    {
+        StopEff();
     }
 
     #region 高级商店函数
@@ -787,6 +814,8 @@ public class UI_FamilySystem : MonoBehaviour
         GameData.instance.WriteFamilyTime();
         UI_MainMenu.Instance.clickCount = 1;
         StartCoroutine("TimeCountDown1");
+        showText = (profitPerMin / 12).ToString();
+        GetMoneyEffect();
     }
 
     #endregion
