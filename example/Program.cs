@@ -62,11 +62,11 @@ static void Show()
         var banner = UI_ProfitBanner.instance;
         Console.WriteLine($"main menu: cash {banner.cashText.text}, diamonds {banner.diamondText.text}, profit/min {banner.perMinProfit.text}, gems {data.gemstone}, "
                           + $"buttons {OnOff(UI_MainMenu.Instance.FamilyButton.gameObject.activeSelf)}, family badge {OnOff(UI_MainMenu.Instance.Tag.gameObject.activeSelf)}, "
-                          + $"fast-track cashier {OnOff(UI_MainMenu.Instance.FastTrackCashierGo.activeSelf)}");
+                          + $"fast-track cashier {OnOff(UI_MainMenu.Instance.FastTrackCashierGo.activeSelf)}, mask {OnOff(FullScreenMaskManager.Instance.Top.gameObject.activeSelf)}");
     }
     var cashier = GameObject.Find("Canvas/FastCahier");
     if (cashier != null)
-        Console.WriteLine($"  fast-track popup: background {OnOff(cashier.GetComponent<Image>().enabled)}, mask {OnOff(FullScreenMaskManager.Instance.Top.gameObject.activeSelf)}");
+        Console.WriteLine($"  fast-track popup shown, its own background {OnOff(cashier.GetComponent<Image>().enabled)}");
     foreach (var effect in VipCarManager.Instance.Spawnpool.instances.Where(e => e.gameObject.activeSelf))
         Console.WriteLine($"  diamond effect shows {effect.Find("Diamond").GetComponent<TMPro.TextMeshPro>().text}");
 }

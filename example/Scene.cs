@@ -101,11 +101,10 @@ public static class Scene
         return new GameObject(name, Canvas);
     }
 
-    // The family button: the main menu and banner make way for the family screen, which starts on the next frame.
+    // The family button: the main menu's buttons make way for the family screen, which starts on the next frame.
     public static UI_FamilySystem OpenFamily()
     {
         foreach (var button in MenuButtons) button.SetActive(false);
-        UI_ProfitBanner.instance.gameObject.SetActive(false);
         var screen = Open("UI_FamilySystem", 1).transform;
         var family = screen.gameObject.AddComponent<UI_FamilySystem>();
         foreach (var name in new[] {"Room", "Car", "Pool", "Green"}) Add<Image>(name, screen);
