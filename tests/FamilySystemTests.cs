@@ -7,21 +7,20 @@ using Xunit;
 
 public class FamilySystemTests
 {
-    // A save written by hand, then the example's scene loaded on it.
-    internal static void Load(string save, bool fullScreen = false)
+    // A save written by hand, the example's scene loaded on it, and a screen opened as the game opens it.
+    static T Open<T>(string save, System.Func<T> open, bool fullScreen = false)
     {
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "family-tests-PlayerPrefs.txt");
         File.WriteAllText(PlayerPrefs.path, save);
         Scene.Load(fullScreen);
+        var screen = open();
+        Engine.Frame();
+        return screen;
     }
 
-    static UI_FamilySystem OpenFamily(string save)
-    {
-        Load(save);
-        var family = Scene.OpenFamily();
-        Engine.Frame();
-        return family;
-    }
+    static UI_FamilySystem OpenFamily(string save) => Open(save, Scene.OpenFamily);
+
+    static FastCahier OpenFastCashier(string save, bool fullScreen = false) => Open(save, Scene.OpenFastCashier, fullScreen);
 
     [Fact]
     public void OpeningShowsTheSavedFamily()
@@ -155,14 +154,6 @@ public class FamilySystemTests
         Assert.Equal(-1, UICalledManager.Instance.OpenUIID);
         Assert.True(AndroidTouch.Instance.IsCanControol);
         Assert.Equal(badge, UI_MainMenu.Instance.Tag.gameObject.activeSelf);
-    }
-
-    static FastCahier OpenFastCashier(string save, bool fullScreen = false)
-    {
-        Load(save, fullScreen);
-        var cashier = Scene.OpenFastCashier();
-        Engine.Frame();
-        return cashier;
     }
 
     [Theory]
