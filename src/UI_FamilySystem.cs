@@ -808,9 +808,10 @@ public class UI_FamilySystem : MonoBehaviour
         GameData.instance.AddDiamond(int.Parse((profitPerMin / 12).ToString()));
         canClick.gameObject.SetActive(false);
         canNotClick.gameObject.SetActive(true);
-        // Starts a new countdown of 3600 seconds (one hour), saves it, and locks the button again.
+        // Starts a new countdown of 3600 seconds (one hour), saves it, and locks the button again;
+        // the local copy takes it too, as closing the screen saves that copy.
         UI_MainMenu.Instance.familyTime = 3600f;
-        GameData.instance.time = UI_MainMenu.Instance.familyTime;
+        time = GameData.instance.time = UI_MainMenu.Instance.familyTime;
         GameData.instance.WriteFamilyTime();
         UI_MainMenu.Instance.clickCount = 1;
         StartCoroutine("TimeCountDown1");

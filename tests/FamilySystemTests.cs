@@ -78,6 +78,16 @@ public class FamilySystemTests
     }
 
     [Fact]
+    public void ClosingRightAfterCollectKeepsTheHour()
+    {
+        var family = OpenFamily("FamilyTime=0");
+        family.ClickAddDiamond();
+        family.CloseFamilySystem();
+
+        Assert.Equal(3600, PlayerPrefs.GetFloat("FamilyTime"));
+    }
+
+    [Fact]
     public void DoubleCollectPaysTwiceAfterTheVideo()
     {
         var family = OpenFamily("FamilySystemGrade=6,6,6,6,6\nDiamond=10");
