@@ -79,10 +79,10 @@ public class GameData : MonoBehaviour
         PlayerPrefs.SetInt("UmengFastCashierNum", UmengFastCashierNum);
     }
 
-    //保存家园每分钟钻石，每样商品1级3个到6级8个
+    //保存家园每分钟钻石，取家园界面刚算好的值
     public void WriteFamilyProfit()
     {
-        PlayerPrefs.SetInt("FamilyProfit", familySystemGrade.Sum(grade => grade + 2));
+        PlayerPrefs.SetInt("FamilyProfit", UI_FamilySystem.instance.profitPerMin);
     }
 
     //开启快速通道
