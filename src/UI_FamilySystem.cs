@@ -1,5 +1,5 @@
 using System.Numerics;
-using CognitioConsulting.Numerics;
+using ExtendedNumerics;
 using DG.Tweening;
 using PathologicalGames;
 using TMPro;
