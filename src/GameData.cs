@@ -25,9 +25,6 @@ public class GameData : MonoBehaviour
     //家园五样商品的等级 1到6
     public int[] familySystemGrade = {1, 1, 1, 1, 1};
 
-    //适配宽度
-    public int FixWidht = 640;
-
     //快速通道领取次数
     public int UmengFastCashierNum;
 

@@ -271,19 +271,16 @@ public class UI_FamilySystem : MonoBehaviour
 
     public void FixPos()
     {
-        // scale and rect are computed here but not used by the rest of this method.
-        var scale = (GameData.Instance.FixWidht * 1f) / 640;
-        var rect = GameData.Instance.FixWidht;
-        var transform2 = bt_Shop.transform;
-        var vector3 = transform2.position;
-        vector3.y = 0;
-        transform2.position = vector3;
-        var transform1Transform = bt_Back.transform;
-        var vector3_1 = transform1Transform.position;
+        var shopTransform = bt_Shop.transform;
+        var shopPosition = shopTransform.position;
+        shopPosition.y = 0;
+        shopTransform.position = shopPosition;
+        var backTransform = bt_Back.transform;
+        var backPosition = backTransform.position;
         // The back button is placed 50 units above the shop button, which has just been moved to y
         // = 0.
-        vector3_1.y = vector3.y + 50;
-        transform1Transform.position = vector3_1;
+        backPosition.y = shopPosition.y + 50;
+        backTransform.position = backPosition;
     }
 
     public string iEnumerator = "TimeCountDown1";
@@ -298,11 +295,11 @@ public class UI_FamilySystem : MonoBehaviour
             yield return new WaitForSeconds(1);
             time = GameData.instance.time;
             // Splits the seconds into a minute and second display, e.g. 125 gives "02分05秒".
-            var minN = (int) (time / 60);
-            var secM = (int) (time - minN * 60);
+            var minutes = (int) (time / 60);
+            var seconds = (int) (time - minutes * 60);
             DurationTime.text =
-                minN.ToString("D2") + "分" +
-                secM.ToString("D2") + "秒";
+                minutes.ToString("D2") + "分" +
+                seconds.ToString("D2") + "秒";
             // Once one second or less remains, it resets to zero, saves, and shows the collect
             // button. Setting the shared time to 0 makes the while check fail, so the coroutine
             // ends.
