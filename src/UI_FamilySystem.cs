@@ -195,7 +195,7 @@ public class UI_FamilySystem : MonoBehaviour
         DiamondPerMinText = transform.Find("Top/DiamondPerMinText").GetComponent<Text>();
         CashText.text = UI_ProfitBanner.instance.cashText.text;
         DiamondText.text = UI_ProfitBanner.instance.diamondText.text;
-        GemstoneText.text = (GameData.instance.gemstone).ToString();
+        GemstoneText.text = GameData.instance.gemstone.ToString();
         //每分钟收入
         DiamondPerMinText.text = ProfitText().ToString();
         //加载资源
@@ -358,8 +358,7 @@ public class UI_FamilySystem : MonoBehaviour
         ScattersMoney.eulerAngles = new Vector3(135, -45, 0);
     
         ScattersMoney.transform.Find("ScattersDiamond").GetComponent<ParticleSystem>().Play();
-        var text = showText;
-        ScattersMoney.transform.Find("Diamond").GetComponent<TextMeshPro>().text = text;
+        ScattersMoney.transform.Find("Diamond").GetComponent<TextMeshPro>().text = showText;
         Invoke("StopEff2", 2);
     }
 
@@ -791,8 +790,7 @@ public class UI_FamilySystem : MonoBehaviour
             Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         ScattersMoney.eulerAngles = new Vector3(135, -45, 0);
         ScattersMoney.transform.Find("ScattersDiamond").GetComponent<ParticleSystem>().Play();
-        var text = showText;
-        ScattersMoney.transform.Find("Diamond").GetComponent<TextMeshPro>().text = text;
+        ScattersMoney.transform.Find("Diamond").GetComponent<TextMeshPro>().text = showText;
         Invoke("StopEff", 2);
     }
 
@@ -802,7 +800,7 @@ public class UI_FamilySystem : MonoBehaviour
         Sound.Instance.PlayAudioByName("10");
         // Pays one twelfth of the per-minute profit, using integer division; e.g. 15 / 12 gives 1
         // diamond.
-        GameData.instance.AddDiamond(int.Parse((profitPerMin / 12).ToString()));
+        GameData.instance.AddDiamond(profitPerMin / 12);
         canClick.gameObject.SetActive(false);
         canNotClick.gameObject.SetActive(true);
         // Starts a new countdown of 3600 seconds (one hour), saves it, and locks the button again;
