@@ -492,7 +492,7 @@ public class UI_FamilySystem : MonoBehaviour
         GameData.instance.WriteFamilyProfit();
     }
 
-    //按钨状态
+    //按钮状态
     public void ButtonState()
     {
         UpdateCost();
